@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class mataIguana : MonoBehaviour
+{
+    public Animator anim;
+    public GameObject texto;
+    // Use this for initialization
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnTriggerEnter(Collider hit)
+    {
+        // The collider name picks the action: "cubeFinal" kills, "Player" shows the text.
+        if (hit.gameObject.name == "cubeFinal")
+        {
+            anim.SetBool("dead", true);
+        }
+        else if (hit.gameObject.name == "Player")
+        {
+            texto.SetActive(true);
+            // The text is destroyed after 8 seconds, so the Player branch works only once.
+            Destroy(texto, 8);
+        }
+    }
+}
