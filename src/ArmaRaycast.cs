@@ -58,8 +58,9 @@ public class ArmaRaycast : MonoBehaviour
         }
         // The ray has no length limit; distancia sets only the length of the debug ray.
         if(Physics.Raycast(this.transform.position, this.transform.forward, out alvo)){
-            // Because && binds tighter than ||, GameControler.die is checked only for Wall hits.
-            if(alvo.collider.gameObject.tag == "Cube" && Input.GetMouseButtonDown(0) && cont == 0 || alvo.collider.gameObject.tag == ("Wall") && Input.GetMouseButtonDown(0) && cont == 0 && GameControler.die == false){
+            // The tag tests are grouped, so the click, step and GameControler.die checks apply to
+            // both Cube and Wall hits.
+            if((alvo.collider.gameObject.tag == "Cube" || alvo.collider.gameObject.tag == ("Wall")) && Input.GetMouseButtonDown(0) && cont == 0 && GameControler.die == false){
                 if(alvo.collider.tag == ("Cube")){
                     if(TelaTexto.tutorialOn == true){
                         TelaTexto.tx = 1;
@@ -89,7 +90,7 @@ public class ArmaRaycast : MonoBehaviour
                 cont = 1;
                 src.PlayOneShot(om_hit);
                 
-            }else if(alvo.collider.gameObject.tag == "Cube" && Input.GetMouseButtonDown(0) && cont == 1 || alvo.collider.gameObject.tag == ("Wall") && Input.GetMouseButtonDown(0) && cont == 1 && GameControler.die == false){
+            }else if((alvo.collider.gameObject.tag == "Cube" || alvo.collider.gameObject.tag == ("Wall")) && Input.GetMouseButtonDown(0) && cont == 1 && GameControler.die == false){
                 if(alvo.collider.tag == ("Wall")){
                     if(TelaTexto.tutorialOn == true){
                         TelaTexto.tx = 2;

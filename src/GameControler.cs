@@ -21,7 +21,7 @@ public class GameControler : MonoBehaviour
     
     
 
-    void start(){
+    void Start(){
         telaPreta = GetComponent<CanvasRenderer>();
         pause = false;
         Cursor.lockState = CursorLockMode.Locked;

@@ -16,9 +16,7 @@ public class Player : MonoBehaviour {
         print(body.velocity);
 
         if (Input.GetKey(KeyCode.W)) {
-            // Forward uses AddRelativeForce with a world-space direction, so the local rotation is
-            // applied twice.
-            body.AddRelativeForce(transform.forward * speed * Time.deltaTime, ForceMode.Impulse); //frente
+            body.AddForce(transform.forward * speed * Time.deltaTime, ForceMode.Impulse); //frente
         }
 
         if (Input.GetKey(KeyCode.S)) {
