@@ -170,7 +170,7 @@ public static class Scenes {
         teto.AddComponent<Rigidbody>().useGravity = false;
 
         // Puzzle de luz: tres paredes, cada uma com a sua caixa amarela, e a parede final.
-        GameObject portaoLuz2 = Box("portaoLuz2", 97, 3, 0, 1, 6, 20);
+        GameObject portaoLuz2 = Box("portaoLuz2", 97, 3, 0, 1, 6, 80);
         portaoLuz2.AddComponent<abrirPortão>();
         for (int i = 1; i <= 3; i++) {
             puzzleWall wall = Box("puzzleWall" + i, 45 + 15 * i, 3, 20, 8, 6, 1, "Wall").AddComponent<puzzleWall>();

@@ -38,5 +38,9 @@ public abstract class Jogo {
 
     protected static GameObject Obj(string nome) { return Host.Find(nome); }
 
+    protected static void Pos(string nome, float x, float y, float z) { Obj(nome).transform.position = new Vector3(x, y, z); }
+
+    protected static void Vel(string nome, float x, float y, float z) { Comp<Rigidbody>(nome).velocity = new Vector3(x, y, z); }
+
     protected static T Comp<T>(string nome) { return Host.Find(nome).GetComponent<T>(); }
 }

@@ -195,6 +195,7 @@ namespace UnityEngine {
             destroys.Clear();
             routines.Clear();
             Physics.Clear();
+            quit = false;
             Log("scene " + scene);
             // A cena nasce no seu estado inicial: o que o construtor ajusta nao e um evento.
             building = true;
@@ -215,7 +216,7 @@ namespace UnityEngine {
         public static IEnumerable<MonoBehaviour> Scripts() { return Behaviours(false); }
 
         public static GameObject Find(string name) {
-            return objects.FirstOrDefault(g => !g.destroyed && g.name == name);
+            return objects.FirstOrDefault(g => !g.destroyed && !g.prefab && g.name == name);
         }
 
         public static void Run(int frames) {
