@@ -46,16 +46,16 @@ public static class Program {
 
     static void Click(string method, string arg) {
         foreach (MonoBehaviour script in Host.Scripts()) {
-                MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-                if (m == null) continue;
-                object[] args = m.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
-                if (method == "SetScreenResolution") {
-                    Toggle[] toggles = (Toggle[])script.GetType().GetField("resolutionToggles").GetValue(script);
-                    for (int i = 0; i < toggles.Length; i++) toggles[i].isOn = i == (int)args[0];
-                }
-                if (method == "SetQuality") ((Dropdown)script.GetType().GetField("quality").GetValue(script)).value = int.Parse(arg);
-                m.Invoke(script, args);
-                return;
+            MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            if (m == null) continue;
+            object[] args = m.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+            if (method == "SetScreenResolution") {
+                Toggle[] toggles = (Toggle[])script.GetType().GetField("resolutionToggles").GetValue(script);
+                for (int i = 0; i < toggles.Length; i++) toggles[i].isOn = i == (int)args[0];
+            }
+            if (method == "SetQuality") ((Dropdown)script.GetType().GetField("quality").GetValue(script)).value = int.Parse(arg);
+            m.Invoke(script, args);
+            return;
         }
         Console.Error.WriteLine("no script has " + method);
     }

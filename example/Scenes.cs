@@ -56,7 +56,7 @@ public static class Scenes {
     }
 
     static Slider[] Sliders() {
-        return new[] { Obj("masterSlider").AddComponent<Slider>(), Obj("musicSlider").AddComponent<Slider>(), Obj("sfxSlider").AddComponent<Slider>() };
+        return new[] { Obj("volumeSliders0").AddComponent<Slider>(), Obj("volumeSliders1").AddComponent<Slider>(), Obj("volumeSliders2").AddComponent<Slider>() };
     }
 
     static void MenuPrincipal() {

@@ -152,7 +152,7 @@ namespace UnityEngine {
     }
 
     public static class Debug {
-        public static void Log(object message) { Host.Log("log " + message); }
+        public static void Log(object message) { Host.Log("log " + Convert.ToString(message, CultureInfo.InvariantCulture)); }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 

@@ -119,7 +119,7 @@ namespace UnityEngine {
     public static class Random {
         internal static System.Random rng = new System.Random();
         public static int Range(int min, int max) { return rng.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
+        public static float Range(float min, float max) { return min + rng.Next(0, 1000001) / 1000000f * (max - min); }
     }
 
     public class Transform : Component {
