@@ -5,12 +5,12 @@ public class GunTests : Jogo {
     [Fact]
     public void Job09_MarkBothEndsPullAndLetGo() {
         string s = Jogar("Level1", "wait 0.1", "press mouse0");
-        Assert.Contains("active hudA true\nsound om_hit on camera", Sem(s));
+        Assert.Contains("active hudA true\nsound om_hit on camera", SemTempo(s));
         Assert.Contains("anim mao trigger tiro", s);
         Assert.Equal("AnotherCube", Obj("cubo1").tag);
         s = Jogar(null, "look 4.5 0", "press mouse0", "press mouse1");
-        Assert.Contains("anim mao trigger abaixa\nactive hudB true\nsound om_hit on camera", Sem(s));
-        Assert.Contains("active hudC true\nsound om_pull on camera", Sem(s));
+        Assert.Contains("anim mao trigger abaixa\nactive hudB true\nsound om_hit on camera", SemTempo(s));
+        Assert.Contains("active hudC true\nsound om_pull on camera", SemTempo(s));
         Jogar(null, "wait 2");
         Assert.True(Comp<SpringJoint>("cubo1").spring > 25);
         Assert.True(Obj("cubo1").transform.position.x > 5);
@@ -73,6 +73,4 @@ public class GunTests : Jogo {
         Assert.Equal(ronca, s.Contains("sound superHeavyCrash on blocoGrande"));
         Assert.DoesNotContain("on Impact", s);
     }
-
-    static string Sem(string log) { return System.Text.RegularExpressions.Regex.Replace(log, @"(?m)^[\d.]+ ", ""); }
 }

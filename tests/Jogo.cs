@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -22,8 +23,6 @@ public abstract class Jogo {
         Scenes.Register();
     }
 
-    protected string Log { get { return log.ToString(); } }
-
     /// <summary>Starts the game afresh in the scene (none: goes on where it is) and plays the host's commands, then hands back what they logged.</summary>
     protected string Jogar(string cena, params string[] comandos) {
         if (cena != null) {
@@ -35,6 +34,9 @@ public abstract class Jogo {
         foreach (string comando in comandos) Program.Execute(comando);
         return log.ToString().Substring(antes);
     }
+
+    /// <summary>The log without its time column, so that events can be matched in order.</summary>
+    protected static string SemTempo(string registo) { return Regex.Replace(registo, @"(?m)^[\d.]+ ", ""); }
 
     protected static GameObject Obj(string nome) { return Host.Find(nome); }
 

@@ -33,7 +33,7 @@ public class PlayerTests : Jogo {
         float antes = Obj("Player").transform.position.z;
         s = Jogar(null, "hold 50 w leftshift");
         Assert.InRange(Obj("Player").transform.position.z - antes, 15, 25);
-        Assert.Contains("anim camera run=true\nanim mao run=true", Regex.Replace(s, @"[\d.]+ ", ""));
+        Assert.Contains("anim camera run=true\nanim mao run=true", SemTempo(s));
         s = Jogar(null, "press space", "wait 1");
         Assert.Matches("sound pula_grama on Player(.|\n)*anim camera ground=false(.|\n)*anim camera ground=true(.|\n)*sound aterriza_grama on Player", s);
         Jogar(null, "look 4.5 10");

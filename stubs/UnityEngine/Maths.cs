@@ -159,7 +159,6 @@ namespace UnityEngine {
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z); }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }

@@ -80,8 +80,6 @@ namespace UnityEngine {
             if (mode == ForceMode.Impulse) velocity = velocity + f / mass;
             else force = force + f;
         }
-
-        public void AddRelativeForce(Vector3 f, ForceMode mode = ForceMode.Force) { AddForce(transform.rotation * f, mode); }
     }
 
     public class SpringJoint : Component {
@@ -159,13 +157,21 @@ namespace UnityEngine {
             return Math.Min(a.Centre[i] + a.Extent[i], b.Centre[i] + b.Extent[i]) - Math.Max(a.Centre[i] - a.Extent[i], b.Centre[i] - b.Extent[i]);
         }
 
-        /// <summary>What moves a out of b along the shallowest axis; zero when they do not overlap.</summary>
-        internal static Vector3 Push(Collider a, Collider b) {
+        /// <summary>The axis on which a and b overlap least; the overlap there is negative when they are apart.</summary>
+        static int Shallowest(Collider a, Collider b) {
             int axis = 0;
-            for (int i = 0; i < 3; i++) {
-                if (Overlap(a, b, i) <= 0) return Vector3.zero;
+            for (int i = 1; i < 3; i++) {
                 if (Overlap(a, b, i) < Overlap(a, b, axis)) axis = i;
             }
+            return axis;
+        }
+
+        static float Depth(Collider a, Collider b) { return Overlap(a, b, Shallowest(a, b)); }
+
+        /// <summary>What moves a out of b along the shallowest axis; zero when they do not overlap.</summary>
+        internal static Vector3 Push(Collider a, Collider b) {
+            int axis = Shallowest(a, b);
+            if (Overlap(a, b, axis) <= 0) return Vector3.zero;
             Vector3 push = Vector3.zero;
             push[axis] = a.Centre[axis] >= b.Centre[axis] ? Overlap(a, b, axis) : -Overlap(a, b, axis);
             return push;
@@ -210,7 +216,7 @@ namespace UnityEngine {
                 for (int k = i + 1; k < solid.Count; k++) {
                     Collider a = solid[i], b = solid[k];
                     if (a.gameObject == b.gameObject || !(Dynamic(a) || Dynamic(b))) continue;
-                    if (Overlap(a, b, 0) < -0.01f || Overlap(a, b, 1) < -0.01f || Overlap(a, b, 2) < -0.01f) continue;
+                    if (Depth(a, b) < -0.01f) continue;
                     now.Add((a, b));
                     if (touching.Contains((a, b))) continue;
                     Collision toA = Describe(b, a), toB = Describe(a, b);
@@ -223,14 +229,13 @@ namespace UnityEngine {
             foreach (Rigidbody r in bodies.Where(r => !r.destroyed && !r.isKinematic)) {
                 foreach (Collider own in r.gameObject.components.OfType<Collider>().Where(c => c.enabled && !c.isTrigger).ToList()) {
                     foreach (Collider c in Solid(own)) {
+                        int axis = Shallowest(own, c);
                         Vector3 push = Push(own, c);
-                        for (int i = 0; i < 3; i++) {
-                            if (push[i] == 0) continue;
-                            r.transform.position = r.transform.position + push;
-                            Vector3 v = r.velocity;
-                            v[i] = 0;
-                            r.velocity = v;
-                        }
+                        if (push.magnitude == 0) continue;
+                        r.transform.position = r.transform.position + push;
+                        Vector3 v = r.velocity;
+                        v[axis] = 0;
+                        r.velocity = v;
                     }
                 }
             }
@@ -240,7 +245,7 @@ namespace UnityEngine {
             foreach (Collider t in all.Where(c => c.isTrigger)) {
                 foreach (Collider c in all) {
                     if (c.gameObject == t.gameObject || (c.attachedRigidbody is null && !(c is CharacterController))) continue;
-                    if (Overlap(t, c, 0) <= 0 || Overlap(t, c, 1) <= 0 || Overlap(t, c, 2) <= 0) continue;
+                    if (Depth(t, c) <= 0) continue;
                     overlaps.Add((t, c));
                     Trigger(t, c, inside.Contains((t, c)) ? "OnTriggerStay" : "OnTriggerEnter");
                 }
