@@ -262,7 +262,7 @@ public static class Scenes {
             trilha.track2 = new AudioClip("track2");
         }
 
-        // Iguana, atras do portao1, e o cubo que a mata.
+        // Iguana, atras do portao1, o cubo que a mata e a parede para onde a arma o puxa.
         GameObject iguana = Box("iguana", 165, 1, 0, 4, 2, 4, "Untagged", true);
         Animator iguanaAnim = iguana.AddComponent<Animator>();
         iguana.AddComponent<IguanaCharacter>();
@@ -271,6 +271,7 @@ public static class Scenes {
         mata.anim = iguanaAnim;
         mata.texto = Obj("textoIguana", false);
         Cube("cubeFinal", 160, 1, 15, 2, 10, impact);
+        Box("paredeIguana", 167, 3, -5, 1, 6, 4, "Wall");
 
         // Os outros controladores, cada um no seu objeto, e o resto do cenario.
         GameObject luz = Obj("pointLight");

@@ -112,10 +112,10 @@ public class LevelTests : Jogo {
 
     [Fact]
     public void Job15_IguanaActionsMoveDeathAndText() {
-        string s = Jogar("Level1", "wait 0.1", "press mouse0", "press h", "press e", "press k", "press r", "hold 5 w", "hold 5 leftarrow");
-        foreach (string e in new[] { "trigger Attack", "trigger Hit", "trigger Eat", "trigger Death", "trigger Rebirth", "Forward=1", "Turn=-1" }) Assert.Contains("anim iguana " + e, s);
-        Pos("cubeFinal", 165, 1, 0);
-        Assert.Contains("anim iguana dead=true", Jogar(null, "wait 0.1"));
+        Jogar("Level1", "wait 0.1");
+        Pos("Player", 160, 1, -5);
+        string s = Jogar(null, "press mouse0", "look 4.5 0", "press mouse0", "press mouse1", "wait 2", "press h", "press e", "press k", "press r", "hold 5 w", "hold 5 leftarrow");
+        foreach (string e in new[] { "trigger Attack", "dead=true", "trigger Hit", "trigger Eat", "trigger Death", "trigger Rebirth", "Forward=1", "Turn=-1" }) Assert.Contains("anim iguana " + e, s);
         Pos("Player", 163, 1, 1.6f);
         Assert.Contains("active textoIguana true", Jogar(null, "wait 0.1"));
         Assert.Contains("destroy textoIguana", Jogar(null, "wait 8"));
