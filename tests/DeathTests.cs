@@ -8,12 +8,12 @@ public class DeathTests : Jogo {
         Pos("Player", 45, 1, 0);
         Jogar(null, "hold 40 d");
         Assert.Equal("checkpoint1", Comp<GameControler>("GameControler").currentCheckpoint.name);
-        Pos("Player", 60, -101, 0);
-        string s = Jogar(null, "wait 0.04");
+        string s = Jogar(null, "hold 100 s leftshift", "wait 1");
         Assert.Contains("active telaDie true", s);
         Assert.Matches("sound death[12] on GameControler", s);
-        Assert.Contains("active telaDie false", Jogar(null, "wait 3"));
-        Assert.Equal(new Vector3(50, 0, 0).ToString(), new Vector3(Obj("Player").transform.position.x, 0, Obj("Player").transform.position.z).ToString());
+        Assert.Contains("active telaDie false", Jogar(null, "wait 6"));
+        Assert.DoesNotContain("telaDie true", Jogar(null, "wait 4"));
+        Assert.Equal(new Vector3(50, 1, 0).ToString(), Obj("Player").transform.position.ToString());
         Pos("Player", 70, 1, 0);
         Comp<LevelManagner>("LevelManagner").RespawnPlayer();
         Assert.Equal(new Vector3(0, 2, 0).ToString(), Obj("Player").transform.position.ToString());

@@ -43,17 +43,27 @@ namespace UnityEngine {
         public Vector3 velocity;
         internal override Vector3 Half { get { return new Vector3(0.5f, 1, 0.5f); } }
 
+        /// <summary>
+        /// A swept move: steps no longer than the smallest half-extent, pushed out of the solid boxes
+        /// near the path after each, so no motion passes through one.
+        /// </summary>
         public void Move(Vector3 motion) {
             Vector3 start = transform.position;
-            transform.position = start + motion;
             isGrounded = false;
-            foreach (Collider c in Physics.Solid(this)) {
-                Vector3 push = Physics.Push(this, c);
-                if (push.magnitude == 0) continue;
-                transform.position = transform.position + push;
-                if (push.y > 0) isGrounded = true;
-                Host.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = c, moveDirection = motion.normalized });
+            var hits = new List<Collider>();
+            List<Collider> near = Physics.Solid(this).Where(c => Enumerable.Range(0, 3).All(i => Math.Abs(c.Centre[i] - Centre[i]) < Math.Abs(motion[i]) + Extent[i] + c.Extent[i])).ToList();
+            int steps = Math.Max(1, (int)Math.Ceiling(motion.magnitude / Math.Min(Extent.x, Math.Min(Extent.y, Extent.z))));
+            for (int k = 0; k < steps; k++) {
+                transform.position = transform.position + motion / steps;
+                foreach (Collider c in near) {
+                    Vector3 push = Physics.Push(this, c);
+                    if (push.magnitude == 0) continue;
+                    transform.position = transform.position + push;
+                    if (push.y > 0) isGrounded = true;
+                    if (!hits.Contains(c)) hits.Add(c);
+                }
             }
+            foreach (Collider c in hits) Host.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = c, moveDirection = motion.normalized });
             velocity = Time.deltaTime > 0 ? (transform.position - start) / Time.deltaTime : Vector3.zero;
         }
     }
