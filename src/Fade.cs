@@ -16,6 +16,8 @@ public class Fade : MonoBehaviour
     public static bool fadeIn = true;
     public GameObject telaFacul;
     public GameObject telaGrupo;
+    // Only one Rotina runs at a time; it times the whole screen.
+    private bool rotinaAtiva;
 
     // Start is called before the first frame update
     void Start()
@@ -29,25 +31,29 @@ public class Fade : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Any key starts fading the overlay back in, which leads on to the next screen.
-        if(Input.anyKeyDown){
+        // Any key starts fading the overlay back in, which leads on to the next screen: the
+        // running Rotina stops and a new one times the fade back.
+        if(Input.anyKeyDown && fadeIn == true){
             fadeIn = false;
+            StopCoroutine("Rotina");
+            rotinaAtiva = false;
         }
         if(fadeIn == true && cont < 3){
             if(vel > 0){
                 // vel is the overlay alpha: 1 is opaque, 0 is clear. With velFade 0.5 a full fade
                 // takes two seconds.
                 vel -= velFade * Time.deltaTime;
-                StartCoroutine("Rotina");
+                if(!rotinaAtiva) StartCoroutine("Rotina");
             }
         }else if(fadeIn == false && cont < 3 && vel < 1){
                 vel += velFade * Time.deltaTime;
-                StartCoroutine("Rotina");
+                if(!rotinaAtiva) StartCoroutine("Rotina");
             }
             obj.SetAlpha(vel);
     }
 
       IEnumerator Rotina(){
+        rotinaAtiva = true;
         if(fadeIn == true){
         yield return new WaitForSeconds(5f);
             fadeIn = false;
@@ -66,5 +72,6 @@ public class Fade : MonoBehaviour
             cont = 2;
         this.gameObject.SetActive(false);
         }
+        rotinaAtiva = false;
       }
 }

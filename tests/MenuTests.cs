@@ -17,6 +17,8 @@ public class MenuTests : Jogo {
         foreach (string nome in new[] { "logo", "mainMenuHolder", "mandala1", "mandala2", "mandala3" }) Assert.Contains("active " + nome + " true", menu);
         // Qualquer tecla adianta a primeira tela.
         Assert.Contains("active telaGrupo true", Jogar("MenuPrincipal", "wait 1", "press E", "wait 2.1"));
+        // A segunda tela dura o seu tempo inteiro depois da tecla.
+        Assert.DoesNotContain("active telaGrupo false", Jogar(null, "wait 6.8"));
     }
 }
 

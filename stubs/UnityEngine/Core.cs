@@ -128,7 +128,11 @@ namespace UnityEngine {
 
         public void StartCoroutine(string method) {
             IEnumerator e = (IEnumerator)Host.Method(GetType(), method).Invoke(this, null);
-            Host.Step(new Host.Routine { owner = this, e = e });
+            Host.Step(new Host.Routine { owner = this, e = e, method = method });
+        }
+
+        public void StopCoroutine(string method) {
+            Host.routines.RemoveAll(r => r.owner == this && r.method == method);
         }
 
         public static void print(object message) { Debug.Log(message); }
@@ -258,6 +262,7 @@ namespace UnityEngine {
         internal class Routine {
             public MonoBehaviour owner;
             public IEnumerator e;
+            public string method;
             public double until;
             public long frame;
         }
