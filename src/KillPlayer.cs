@@ -17,7 +17,8 @@ public class KillPlayer : MonoBehaviour {
     }
 
     void Update() {
-        if (player.transform.position.y < -100) { //fall
+        // Once per death: while GameControler.die is set the respawn is already on its way.
+        if (player.transform.position.y < -100 && !GameControler.die) { //fall
             game.RespawnPlayer();
         }
     }

@@ -31,6 +31,10 @@ public class Queda : MonoBehaviour {
         }
 
         ultimaPosiY = player.transform.position.y;
+        // A dead player's fall does not count: the respawn puts them back on the ground.
+        if (GameControler.die) {
+            distanciaQueda = 0;
+        }
 
         // Landing is evaluated only after at least 1 unit of fall. For example, a drop of 40 plays
         // the landing sound and a drop of 160 respawns.

@@ -11,7 +11,10 @@ public class DeathTests : Jogo {
         string s = Jogar(null, "hold 100 s leftshift", "wait 1");
         Assert.Contains("active telaDie true", s);
         Assert.Matches("sound death[12] on GameControler", s);
-        Assert.Contains("active telaDie false", Jogar(null, "wait 6"));
+        string depois = Jogar(null, "wait 6");
+        Assert.Contains("active telaDie false", depois);
+        // Uma morte, um som: nem KillPlayer nem Queda a repetem.
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(s + depois, "sound death"));
         Assert.DoesNotContain("telaDie true", Jogar(null, "wait 4"));
         Assert.Equal(new Vector3(50, 1, 0).ToString(), Obj("Player").transform.position.ToString());
         Pos("Player", 70, 1, 0);
