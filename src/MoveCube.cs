@@ -53,7 +53,8 @@ public class MoveCube : MonoBehaviour {
         }
 
         if ((ArmaRaycast.cancelarArma && body.gameObject.tag == "AnotherCube") ||
-            (ArmaRaycast.cancelarArma && body.gameObject.tag == "Cube")) {
+            (ArmaRaycast.cancelarArma && body.gameObject.tag == "Cube") ||
+            (ArmaRaycast.cancelarArma && body.gameObject.tag == "false")) {
             body.useGravity = true;
             ArmaRaycast.armaAtivada = false;
 
@@ -63,17 +64,17 @@ public class MoveCube : MonoBehaviour {
                 body.gameObject.tag = "Cube";
             }
 
-            // Removing the script and the joint ends control; the object falls freely from then
-            // on.
+            // Removing the script and its own joint ends control; the object falls freely from
+            // then on.
             Destroy(gameObject.GetComponent("MoveCube")); //destruir script
-            Destroy(joint);
+            Destroy(GetComponent<SpringJoint>());
         }
 
         else if (ArmaRaycast.cancelarArma && body.gameObject.tag == "AnotherWall") {
             body.gameObject.tag = "Wall";
 
             Destroy(gameObject.GetComponent("MoveCube"));
-            Destroy(joint);
+            Destroy(GetComponent<SpringJoint>());
             Destroy(body);
         }
     }

@@ -36,6 +36,20 @@ public class GunTests : Jogo {
     }
 
     [Fact]
+    public void LetGoReleasesABoxThatLitItsWall() {
+        Jogar("Level1", "wait 0.1");
+        Pos("Player", 60, 1, 5);
+        Jogar(null, "press mouse0", "wait 0.1");
+        Pos("Player", 63.5f, 1, 5);
+        Assert.Contains("active luz1 true", Jogar(null, "press mouse0", "press mouse1", "wait 3"));
+        Jogar(null, "press f", "wait 0.04");
+        Assert.Null(Comp<SpringJoint>("boxAmarelo1"));
+        Assert.Null(Comp<MoveCube>("boxAmarelo1"));
+        Assert.True(Comp<Rigidbody>("boxAmarelo1").useGravity);
+        Assert.Equal("false", Obj("boxAmarelo1").tag);
+    }
+
+    [Fact]
     public void Job10_CubeHitsWallAndCubeWithImpactSounds() {
         Jogar("Level1", "wait 0.6");
         Pos("cubo1", 9, 1, 0);
