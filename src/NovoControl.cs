@@ -24,10 +24,12 @@ public class NovoControl : MonoBehaviour {
 
     float acel = 0.5f;
     float acelH = 0.5f;
-    int layer = LayerMask.NameToLayer("Player");
+    int layer;
 
     void Start() {
         controller = GetComponent<CharacterController>();
+        // Unity allows the layer lookup in Start, not in a field initializer.
+        layer = LayerMask.NameToLayer("Player");
         // Keeps the walking speed so it can be restored when Shift is released.
         speed = maxSpeed; //speed = velocidade de andar
         ftt = GetComponent<FootStepsSND>();
