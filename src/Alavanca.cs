@@ -28,11 +28,11 @@ public class Alavanca : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every physics step while a collider overlaps. The prompt shows for any collider, but
-    /// only the Player can pull the lever with E.
+    /// Runs every physics step while a collider overlaps. Only the Player sees the prompt and can
+    /// pull the lever with E.
     /// </summary>
     private void OnTriggerStay(Collider col){
-        if(ativouAlavanca == false){
+        if(ativouAlavanca == false && col.gameObject.tag == "Player"){
             textE.SetActive(true);
         }
         if(col.gameObject.tag == "Player"){

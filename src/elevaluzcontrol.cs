@@ -19,10 +19,11 @@ public class elevaluzcontrol : MonoBehaviour
         {
             // The trigger removes itself 10 seconds after the player enters.
             Destroy(gameObject, 10);
-            if (name == "LuzEvador2")
+            if (name == "LuzEvador2" && eeeee)
             {
                 print("lasfnal");
-                // Only the object named "LuzEvador2" shows eeeee, and removes it after 5 seconds.
+                // Only the object named "LuzEvador2" shows eeeee, and removes it after 5 seconds; a
+                // later entry finds it gone.
                 eeeee.SetActive(true);
                 Destroy(eeeee, 5);
             }

@@ -23,10 +23,10 @@ public class mataIguana : MonoBehaviour
         {
             anim.SetBool("dead", true);
         }
-        else if (hit.gameObject.name == "Player")
+        else if (hit.gameObject.name == "Player" && texto)
         {
             texto.SetActive(true);
-            // The text is destroyed after 8 seconds, so the Player branch works only once.
+            // The text is destroyed after 8 seconds; once it is gone the Player branch does nothing.
             Destroy(texto, 8);
         }
     }

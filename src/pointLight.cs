@@ -15,9 +15,9 @@ public class pointLight : MonoBehaviour {
 	void Update () {
         luz.intensity += vel * 10 * Time.deltaTime;
         
-        // Flips direction once intensity leaves the range; it can overshoot by one frame's step
-        // before turning back.
-        if(luz.intensity > intensidadeMax | luz.intensity < intensidadeMin)
+        // Flips direction once intensity leaves the range while still heading out of it; it can
+        // overshoot by one frame's step before turning back.
+        if((luz.intensity > intensidadeMax && vel > 0) | (luz.intensity < intensidadeMin && vel < 0))
         {
             vel *= -1;
         }
