@@ -71,7 +71,7 @@ public class ArmaRaycast : MonoBehaviour
                 Animacao.handAnim.SetTrigger("tiro");
                 hudA.SetActive(true);
                 Quaternion rot = Quaternion.FromToRotation(Vector3.forward, alvo.normal);
-                prefabClone3 = Instantiate(alvoA, alvo.point, rot) as GameObject;
+                prefabClone3 = Instantiate(alvoA, alvo.point, rot);
                 // Parented so the marker moves with the hit object.
                 prefabClone3.transform.parent = alvo.transform;
                 // Retagging keeps the same object from matching "Cube" or "Wall" again on the next
@@ -99,7 +99,7 @@ public class ArmaRaycast : MonoBehaviour
                 Animacao.handAnim.SetTrigger("abaixa");
                 hudB.SetActive(true);
                 Quaternion rot = Quaternion.FromToRotation(Vector3.forward, alvo.normal);
-                prefabClone4 = Instantiate(alvoB, alvo.point, rot) as GameObject;
+                prefabClone4 = Instantiate(alvoB, alvo.point, rot);
                 prefabClone4.transform.parent = alvo.transform;
                 if(alvo.collider.gameObject.tag == "Cube"){
                         alvo.collider.gameObject.tag = "AnotherCube";

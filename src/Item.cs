@@ -11,7 +11,7 @@ public class Item : MonoBehaviour {
     public GameObject snd, luz1, luz2;
 
     void Update() {
-        transform.Rotate(new Vector3(0, 1, 0)); //rotacionar
+        transform.Rotate(Vector3.up); //rotacionar
     }
 
 
@@ -22,7 +22,7 @@ public class Item : MonoBehaviour {
             if (gameObject.name == "item1") {
                 Vector3 tPosition = col.gameObject.transform.position;
 
-                GameObject object3 = Instantiate(snd) as GameObject;
+                GameObject object3 = Instantiate(snd);
                 AudioSource audio2 = object3.GetComponent<AudioSource>();
                 object3.transform.position = tPosition;
                 audio2.clip = item_pickup;
@@ -39,7 +39,7 @@ public class Item : MonoBehaviour {
             if (gameObject.name == "item2") {
                 Vector3 tPosition = col.gameObject.transform.position;
 
-                GameObject object3 = Instantiate(snd) as GameObject;
+                GameObject object3 = Instantiate(snd);
                 AudioSource audio2 = object3.GetComponent<AudioSource>();
                 object3.transform.position = tPosition;
                 audio2.clip = item_pickup;

@@ -39,7 +39,7 @@ public class elevador : MonoBehaviour {
 
                 // The fab prefab carries its own AudioSource, so the placement sound plays at the
                 // player's position apart from the elevator's own sound.
-                GameObject object3 = Instantiate(fab) as GameObject;
+                GameObject object3 = Instantiate(fab);
                 AudioSource audio2 = object3.GetComponent<AudioSource>();
                 object3.transform.position = tPosition;
                 audio2.clip = item_place;
@@ -72,7 +72,7 @@ public class elevador : MonoBehaviour {
 
                 Vector3 tPosition = col.gameObject.transform.position;
 
-                GameObject object3 = Instantiate(fab) as GameObject;
+                GameObject object3 = Instantiate(fab);
                 AudioSource audio2 = object3.GetComponent<AudioSource>();
                 object3.transform.position = tPosition;
                 audio2.clip = item_place;
