@@ -221,7 +221,7 @@ public static class Scenes {
             abrir.finalWalls = finalWalls;
             abrir.fadeBranca = branca.GetComponent<CanvasRenderer>();
         }
-        Box("LuzEvador2", 125, 2, -15, 6, 4, 2, "Untagged", true).AddComponent<elevaluzcontrol>().eeeee = Obj("eeeee", false);
+        Box("LuzEvador2", 125, 2, -15, 6, 4, 2, "Untagged", true).AddComponent<elevaluzcontrol>().mensagem = Obj("mensagem", false);
 
         // Borboleta, chao que a chama, tutorial, alavanca e pedra, a esquerda do inicio.
         GameObject borboleta = Obj("borboleta");

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class elevaluzcontrol : MonoBehaviour
 {
-    public GameObject eeeee;
+    public GameObject mensagem;
 	// Use this for initialization
 	void Start () {
         
@@ -19,13 +19,13 @@ public class elevaluzcontrol : MonoBehaviour
         {
             // The trigger removes itself 10 seconds after the player enters.
             Destroy(gameObject, 10);
-            if (name == "LuzEvador2" && eeeee)
+            if (name == "LuzEvador2" && mensagem)
             {
                 print("lasfnal");
-                // Only the object named "LuzEvador2" shows eeeee, and removes it after 5 seconds; a
-                // later entry finds it gone.
-                eeeee.SetActive(true);
-                Destroy(eeeee, 5);
+                // Only the object named "LuzEvador2" shows mensagem, and removes it after 5 seconds;
+                // a later entry finds it gone.
+                mensagem.SetActive(true);
+                Destroy(mensagem, 5);
             }
         }
         

@@ -55,9 +55,9 @@ public class LevelTests : Jogo {
     public void ElevatorLightShowsItsMessageForFiveSeconds() {
         Jogar("Level1", "wait 0.1");
         Pos("Player", 125, 1, -15);
-        Assert.Contains("active eeeee true", Jogar(null, "wait 0.1"));
-        Assert.DoesNotContain("destroy eeeee", Jogar(null, "wait 4.8"));
-        Assert.Contains("destroy eeeee", Jogar(null, "wait 0.2"));
+        Assert.Contains("active mensagem true", Jogar(null, "wait 0.1"));
+        Assert.DoesNotContain("destroy mensagem", Jogar(null, "wait 4.8"));
+        Assert.Contains("destroy mensagem", Jogar(null, "wait 0.2"));
         Assert.Contains("destroy LuzEvador2", Jogar(null, "wait 5"));
     }
 
