@@ -15,8 +15,8 @@ public class ArmaRaycast : MonoBehaviour
     public GameObject hudA;
     public GameObject hudB;
     public GameObject hudC;
-    private GameObject prefabClone3;
-    private GameObject prefabClone4;
+    private GameObject prefabCloneA;
+    private GameObject prefabCloneB;
     private Rigidbody body;
     public static bool cancelarArma = false;
     public static int cont;
@@ -71,9 +71,9 @@ public class ArmaRaycast : MonoBehaviour
                 Animacao.handAnim.SetTrigger("tiro");
                 hudA.SetActive(true);
                 Quaternion rot = Quaternion.FromToRotation(Vector3.forward, alvo.normal);
-                prefabClone3 = Instantiate(alvoA, alvo.point, rot);
+                prefabCloneA = Instantiate(alvoA, alvo.point, rot);
                 // Parented so the marker moves with the hit object.
-                prefabClone3.transform.parent = alvo.transform;
+                prefabCloneA.transform.parent = alvo.transform;
                 // Retagging keeps the same object from matching "Cube" or "Wall" again on the next
                 // click.
                 if(alvo.collider.gameObject.tag == "Cube"){
@@ -99,8 +99,8 @@ public class ArmaRaycast : MonoBehaviour
                 Animacao.handAnim.SetTrigger("abaixa");
                 hudB.SetActive(true);
                 Quaternion rot = Quaternion.FromToRotation(Vector3.forward, alvo.normal);
-                prefabClone4 = Instantiate(alvoB, alvo.point, rot);
-                prefabClone4.transform.parent = alvo.transform;
+                prefabCloneB = Instantiate(alvoB, alvo.point, rot);
+                prefabCloneB.transform.parent = alvo.transform;
                 if(alvo.collider.gameObject.tag == "Cube"){
                         alvo.collider.gameObject.tag = "AnotherCube";
                 }
@@ -140,8 +140,8 @@ public class ArmaRaycast : MonoBehaviour
             hudA.SetActive(false);
             hudB.SetActive(false);
             hudC.SetActive(false);
-            Destroy(prefabClone3);
-            Destroy(prefabClone4);
+            Destroy(prefabCloneA);
+            Destroy(prefabCloneB);
             cont = 0;
         }
     }

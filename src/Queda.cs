@@ -9,7 +9,7 @@ public class Queda : MonoBehaviour {
     private CharacterController cc;
     public Transform player;
     private float ultimaPosiY, distanciaQueda, dano;
-    private float distanciaMaximaQUeda = 1;
+    private float distanciaMaximaQueda = 1;
     private float danoPorMetro = 5;
     public float alturaMaxima = 150;
     public float alturaParaAterrizar = 35;
@@ -38,7 +38,7 @@ public class Queda : MonoBehaviour {
 
         // Landing is evaluated only after at least 1 unit of fall. For example, a drop of 40 plays
         // the landing sound and a drop of 160 respawns.
-        if (distanciaQueda >= distanciaMaximaQUeda && cc.isGrounded) {
+        if (distanciaQueda >= distanciaMaximaQueda && cc.isGrounded) {
             //colidiu com chão com algum dano
             if (distanciaQueda > alturaMaxima) {
                 game.RespawnPlayer();

@@ -57,9 +57,9 @@ public class SoundtrackTransition : MonoBehaviour {
             }
         }
     }
-    private void OnTriggerEnter(Collider pp)
+    private void OnTriggerEnter(Collider col)
     {
-        if (pp.gameObject.tag == "Player" && !activated)
+        if (col.gameObject.tag == "Player" && !activated)
         {
             ChangeTrack();
             // activated makes each trigger fire only once.
